@@ -68,9 +68,7 @@ namespace RalbeTra
 
             for (i = 0; i < expect_.Count; i++)
             {
-                // Compares with expect_[i].Equals, so a null expected entry throws
-                // NullReferenceException instead of failing the assertion.
-                Assert.IsTrue(expect_[i].Equals(actual_[i]), "{0}({1}): expected<{2}> but was<{3}>",
+                Assert.IsTrue(object.Equals(expect_[i], actual_[i]), "{0}({1}): expected<{2}> but was<{3}>",
                     message, i, expect_[i], actual_[i]);
             }
 
